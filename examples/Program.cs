@@ -1,0 +1,43 @@
+using System;
+using System.Collections;
+using System.Configuration.Install;
+using FNPWebScanInstaller;
+
+namespace Examples
+{
+    /// <summary>
+    /// Starts one part of the client; the first argument picks which:
+    /// install, uninstall.
+    /// </summary>
+    class Program
+    {
+        [STAThread]
+        static int Main(string[] args)
+        {
+            switch (args.Length > 0 ? args[0] : "")
+            {
+                case "install":
+                case "uninstall":
+                    // InstallUtil's part: the context names the installer DLL in Windows form.
+                    Installer1 installer = new Installer1();
+                    string assemblyPath = typeof(Installer1).Assembly.Location.Replace('/', '\\');
+                    installer.Context = new InstallContext(null, new[] { "/assemblypath=" + assemblyPath });
+                    // Mono's InstallContext keeps "/name=value" whole as the key: set the value itself.
+                    installer.Context.Parameters["assemblypath"] = assemblyPath;
+                    if (args[0] == "install")
+                    {
+                        installer.Install(new Hashtable());
+                    }
+                    else
+                    {
+                        installer.Uninstall(null);
+                    }
+                    Console.WriteLine(args[0] + " done");
+                    return 0;
+                default:
+                    Console.Error.WriteLine("usage: Examples.exe install|uninstall");
+                    return 1;
+            }
+        }
+    }
+}
