@@ -29,6 +29,12 @@ namespace Tests
             return app;
         }
 
+        /// <summary>Sets configuration keys as a person editing SystemConfig.ini would.</summary>
+        public static void Configure(string app, params string[] keyValues)
+        {
+            File.AppendAllLines(Path.Combine(app, "Config", "SystemConfig.ini"), keyValues);
+        }
+
         /// <summary>A private member of a control, as the designer declared it.</summary>
         public static T Field<T>(object owner, string name)
         {
