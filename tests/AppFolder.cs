@@ -1,4 +1,6 @@
 using System;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using System.Reflection;
 using Microsoft.Win32;
@@ -27,6 +29,29 @@ namespace Tests
             }
             new VRegistry().WriteReg(Registry.LocalMachine, X86X64.FNPWebScanReg, "ApplicationPath", app + "/");
             return app;
+        }
+
+        /// <summary>
+        /// Document folders doc1, doc2... under the app's ScanPath, with the given page counts;
+        /// page p of document d is a white image 100 * d + p pixels wide.
+        /// </summary>
+        public static string ScanPath(string app, params int[] pageCounts)
+        {
+            string root = Path.GetDirectoryName(app);
+            Configure(app, "ScanPath=" + Path.Combine(root, "ScanPath"), "CurrentSavePath=" + Path.Combine(root, "Output"));
+            for (int d = 1; d <= pageCounts.Length; d++)
+            {
+                string folder = Directory.CreateDirectory(Path.Combine(root, "ScanPath", "doc" + d)).FullName;
+                for (int p = 1; p <= pageCounts[d - 1]; p++)
+                {
+                    using (Bitmap page = new Bitmap(100 * d + p, 50))
+                    {
+                        Graphics.FromImage(page).Clear(Color.White);
+                        page.Save(Path.Combine(folder, "p" + p + ".png"), ImageFormat.Png);
+                    }
+                }
+            }
+            return Path.Combine(root, "ScanPath");
         }
 
         /// <summary>Sets configuration keys as a person editing SystemConfig.ini would.</summary>
