@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Reflection;
+using System.Windows.Forms;
 using Microsoft.Win32;
 using PrisaTix.ExternalIndustryLib;
 using Xunit;
@@ -58,6 +59,12 @@ namespace Tests
         public static void Configure(string app, params string[] keyValues)
         {
             File.AppendAllLines(Path.Combine(app, "Config", "SystemConfig.ini"), keyValues);
+        }
+
+        /// <summary>A mouse event on a control, as Windows Forms delivers it.</summary>
+        public static void Mouse(Control control, string handler, MouseButtons button, int x, int y)
+        {
+            typeof(Control).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { new MouseEventArgs(button, 1, x, y, 0) });
         }
 
         /// <summary>A private member of a control, as the designer declared it.</summary>
