@@ -1,3 +1,4 @@
+using System.Windows.Forms;
 using PrisaTix.SystemFunctionLib;
 using PrisaTix.UIXMlLib;
 
@@ -14,6 +15,18 @@ namespace PrisaTix.ToolBarCtrl
         public static string Of(MenuOPTypeEnum code)
         {
             return Of(code.ToString());
+        }
+
+        /// <summary>A dialog button with its caption; it gives the dialog its result once click has run.</summary>
+        public static Button Button(string key, DialogResult result, System.Action click = null)
+        {
+            Button button = new Button { Text = Of(key), Name = key, AutoSize = true };
+            button.Click += (sender, e) =>
+            {
+                click?.Invoke();
+                button.FindForm().DialogResult = result;
+            };
+            return button;
         }
     }
 }

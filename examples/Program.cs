@@ -1,10 +1,11 @@
 using System;
 using System.Collections;
 using System.Configuration.Install;
+using System.Linq;
 using System.Windows.Forms;
 using FNPWebScanInstaller;
 using PrisaTix.AdminMenuCtrl;
-using PrisaTix.ExternalIndustryLib;
+using PrisaTix.SystemAdminUserCtrl;
 
 namespace Examples
 {
@@ -38,18 +39,9 @@ namespace Examples
                     Console.WriteLine(args[0] + " done");
                     return 0;
                 case "menu":
-                    AdminMenuUserCtrl menu = new AdminMenuUserCtrl { Dock = DockStyle.Top, Height = 28 };
-                    menu.Init(new IndustryConfigDAL());
-                    menu.ShowCaption();
-                    menu.MenuItemClickEvent += code => Console.WriteLine(code);
-                    // The designer leaves the drop-down menus hidden for the host to show.
-                    foreach (ToolStripItem item in ((MenuStrip)menu.Controls[0]).Items)
-                    {
-                        item.Visible |= ((ToolStripMenuItem)item).HasDropDownItems;
-                    }
-                    Form form = new Form { Text = "FNPScan", Width = 640, Height = 200 };
-                    form.Controls.Add(menu);
-                    Application.Run(form);
+                    Mainfrm mainfrm = new Mainfrm();
+                    mainfrm.Controls.OfType<AdminMenuUserCtrl>().Single().MenuItemClickEvent += code => Console.WriteLine(code);
+                    Application.Run(mainfrm);
                     return 0;
                 default:
                     Console.Error.WriteLine("usage: Examples.exe install|uninstall|menu");

@@ -2,8 +2,12 @@ using System;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Windows.Forms;
+using Timer = System.Windows.Forms.Timer;
 using Microsoft.Win32;
 using PrisaTix.ExternalIndustryLib;
 using Xunit;
@@ -65,6 +69,31 @@ namespace Tests
         public static void Mouse(Control control, string handler, MouseButtons button, int x, int y)
         {
             typeof(Control).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { new MouseEventArgs(button, 1, x, y, 0) });
+        }
+
+        /// <summary>The server stand-in on a free port of this machine, with the account admin/secret.</summary>
+        public static HttpListener Server(string folder, out int port)
+        {
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            return ServerStub.Program.Start(port, folder, "admin", "secret");
+        }
+
+        /// <summary>Acts on each form of type T once it shows, so that no modal dialog stays open.</summary>
+        public static Timer WhenShown<T>(Action<T> act) where T : Form
+        {
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (sender, e) =>
+            {
+                foreach (T form in Application.OpenForms.OfType<T>().Where(form => form.Visible).ToList())
+                {
+                    act(form);
+                }
+            };
+            timer.Start();
+            return timer;
         }
 
         /// <summary>A private member of a control, as the designer declared it.</summary>

@@ -4,7 +4,6 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using Microsoft.Win32;
 using PrisaTix.Documentlib;
 using PrisaTix.ExternalIndustryLib;
@@ -133,12 +132,9 @@ namespace Tests
         [Fact]
         public void UploadSendsTheAuditedDocumentsAndDropsThem()
         {
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
             string received = Path.Combine(Path.GetDirectoryName(app), "Received");
-            HttpListener server = ServerStub.Program.Start(port, received, "admin", "secret");
+            int port;
+            HttpListener server = AppFolder.Server(received, out port);
             AppFolder.Configure(app, "UploadURL=http://127.0.0.1:" + port + "/upload");
             try
             {
