@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Windows.Forms;
 using PrisaTix.SystemFunctionLib;
 using PrisaTix.UIXMlLib;
@@ -12,9 +13,12 @@ namespace PrisaTix.ToolBarCtrl
             return UIReadIO.ReadValue(key) ?? key;
         }
 
+        /// <summary>The caption of a command, by its eMenuOP name where it has one (its Chinese alias shares the value).</summary>
         public static string Of(MenuOPTypeEnum code)
         {
-            return Of(code.ToString());
+            return Of(System.Enum.GetNames(typeof(MenuOPTypeEnum))
+                .Where(name => code.Equals(System.Enum.Parse(typeof(MenuOPTypeEnum), name)))
+                .OrderBy(name => !name.StartsWith("eMenuOP")).First());
         }
 
         /// <summary>A dialog button with its caption; it gives the dialog its result once click has run.</summary>

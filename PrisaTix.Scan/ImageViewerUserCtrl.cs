@@ -71,7 +71,7 @@ namespace PrisaTix.ImageViewerCtrl
             popMenu.Items.Clear();
             foreach (MenuOPTypeEnum command in PopMenuCommands)
             {
-                popMenu.Items.Add(Caption.Of(command), null, (sender, e) => MenuItemClickEvent?.Invoke(command));
+                popMenu.Items.Add(Caption.Of(command), null, (sender, e) => MenuItemClickEvent?.Invoke(command)).Tag = command;
             }
         }
 
@@ -328,10 +328,10 @@ namespace PrisaTix.ImageViewerCtrl
             ImageFormat format;
             using (Image file = Image.FromFile(path))
             {
+                file.RotateFlip(type);
                 format = file.RawFormat;
                 turned = new Bitmap(file);
             }
-            turned.RotateFlip(type);
             turned.Save(path, format);
             images[path] = turned;
         }
@@ -339,7 +339,7 @@ namespace PrisaTix.ImageViewerCtrl
         /// <summary>The page operations, and "OCR into field" for each field of the document, on the last zone drawn.</summary>
         private void ShowPopMenu(Point location)
         {
-            foreach (ToolStripItem item in popMenu.Items.Cast<ToolStripItem>().Where(item => item.Tag != null).ToList())
+            foreach (ToolStripItem item in popMenu.Items.Cast<ToolStripItem>().Where(item => item.Tag is string).ToList())
             {
                 popMenu.Items.Remove(item);
             }

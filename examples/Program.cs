@@ -5,13 +5,16 @@ using System.Linq;
 using System.Windows.Forms;
 using FNPWebScanInstaller;
 using PrisaTix.AdminMenuCtrl;
+using PrisaTix.CommonSaveDocumentUserCtrlLib;
+using PrisaTix.Documentlib;
+using PrisaTix.ExternalIndustryLib;
 using PrisaTix.SystemAdminUserCtrl;
 
 namespace Examples
 {
     /// <summary>
     /// Starts one part of the client; the first argument picks which:
-    /// install, uninstall, menu.
+    /// install, uninstall, menu, save.
     /// </summary>
     class Program
     {
@@ -43,8 +46,16 @@ namespace Examples
                     mainfrm.Controls.OfType<AdminMenuUserCtrl>().Single().MenuItemClickEvent += code => Console.WriteLine(code);
                     Application.Run(mainfrm);
                     return 0;
+                case "save":
+                    Form form = new Form { Text = "FNPScan", ClientSize = new System.Drawing.Size(1050, 536) };
+                    SaveMainfrmCtrl screen = new SaveMainfrmCtrl { Dock = DockStyle.Fill };
+                    form.Controls.Add(screen);
+                    screen.CloseSaveUI += form.Close;
+                    screen.Init(new DocumentManager(new IndustryConfigDAL()));
+                    Application.Run(form);
+                    return 0;
                 default:
-                    Console.Error.WriteLine("usage: Examples.exe install|uninstall|menu");
+                    Console.Error.WriteLine("usage: Examples.exe install|uninstall|menu|save");
                     return 1;
             }
         }

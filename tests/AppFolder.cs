@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -10,6 +11,7 @@ using System.Windows.Forms;
 using Timer = System.Windows.Forms.Timer;
 using Microsoft.Win32;
 using PrisaTix.ExternalIndustryLib;
+using PrisaTix.XmlDocTypeExternal;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -24,6 +26,7 @@ namespace Tests
     {
         public static string Create()
         {
+            Application.OpenForms.Cast<Form>().ToList().ForEach(form => form.Close());
             string app = Path.Combine(Path.GetTempPath(), "fnp-" + Guid.NewGuid().ToString("N"), "FNPScan");
             string shipped = AppDomain.CurrentDomain.BaseDirectory;
             foreach (string file in Directory.GetFiles(shipped, "*", SearchOption.AllDirectories))
@@ -59,10 +62,17 @@ namespace Tests
             return Path.Combine(root, "ScanPath");
         }
 
+        /// <summary>The identity (100 * document + page) of each page of doc, from its image width.</summary>
+        public static string PageIds(XmlTypeDocument doc)
+        {
+            return string.Join(",", doc.Pages.Select(page => { using (Image image = Image.FromFile(page.ImagePath)) return image.Width; }));
+        }
+
         /// <summary>Sets configuration keys as a person editing SystemConfig.ini would.</summary>
         public static void Configure(string app, params string[] keyValues)
         {
-            File.AppendAllLines(Path.Combine(app, "Config", "SystemConfig.ini"), keyValues);
+            string ini = Path.Combine(app, "Config", "SystemConfig.ini");
+            File.WriteAllLines(ini, File.ReadAllLines(ini).Where(line => !keyValues.Any(pair => line.Split('=')[0] == pair.Split('=')[0])).Concat(keyValues));
         }
 
         /// <summary>A mouse event on a control, as Windows Forms delivers it.</summary>
@@ -85,9 +95,10 @@ namespace Tests
         public static Timer WhenShown<T>(Action<T> act) where T : Form
         {
             Timer timer = new Timer { Interval = 50 };
+            HashSet<T> done = new HashSet<T>();
             timer.Tick += (sender, e) =>
             {
-                foreach (T form in Application.OpenForms.OfType<T>().Where(form => form.Visible).ToList())
+                foreach (T form in Application.OpenForms.OfType<T>().Where(form => form.Visible && done.Add(form)).ToList())
                 {
                     act(form);
                 }

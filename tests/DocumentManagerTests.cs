@@ -30,12 +30,6 @@ namespace Tests
             return manager;
         }
 
-        /// <summary>The identity (100 * document + page) of each page, from its image width.</summary>
-        private static string Widths(XmlTypeDocument doc)
-        {
-            return string.Join(",", doc.Pages.Select(page => { using (Image image = Image.FromFile(page.ImagePath)) return image.Width; }));
-        }
-
         [Fact]
         public void NavigationShowsDocumentsAndPagesAndIgnoresNumbersOutOfRange()
         {
@@ -50,7 +44,7 @@ namespace Tests
 
             Assert.Equal(new[] { "doc doc2 2/3", "page 1", "page 3" }, events);
             Assert.Equal(1, manager.CurrentDocIndex);
-            Assert.Equal("201,202,203", Widths(manager.CurrentDocument));
+            Assert.Equal("201,202,203", AppFolder.PageIds(manager.CurrentDocument));
         }
 
         [Fact]
@@ -60,15 +54,15 @@ namespace Tests
             XmlTypeDocument doc = manager.CurrentDocument;
 
             manager.MovePage(new List<int> { 4, 1 });
-            Assert.Equal("104,101,102,103", Widths(doc));
+            Assert.Equal("104,101,102,103", AppFolder.PageIds(doc));
 
             Assert.True(manager.DeletePage(new List<int> { 2, 3 }, 2));
-            Assert.Equal("104,103", Widths(doc));
+            Assert.Equal("104,103", AppFolder.PageIds(doc));
             Assert.Equal(2, Directory.GetFiles(doc.DocLocation, "*.png").Length);
             Assert.False(manager.DeletePage(new List<int>(), 1));
 
             manager.BatchInsertPage(new List<string> { manager.CurrentDocument.Pages[0].ImagePath }, 2, 0);
-            Assert.Equal("104,104,103", Widths(doc));
+            Assert.Equal("104,104,103", AppFolder.PageIds(doc));
         }
 
         [Fact]
@@ -78,11 +72,11 @@ namespace Tests
 
             Assert.False(manager.SplitDocument(new List<int> { 1 }));
             Assert.True(manager.SplitDocument(new List<int> { 3, 2 }));
-            Assert.Equal(new[] { "101", "102,103", "201" }, manager.DocumentLst.Select(Widths));
+            Assert.Equal(new[] { "101", "102,103", "201" }, manager.DocumentLst.Select(AppFolder.PageIds));
             Assert.Equal(new[] { "doc1", "doc1_2", "doc2" }, Directory.GetDirectories(Path.GetDirectoryName(manager.DocumentLst[1].DocLocation)).Select(Path.GetFileName).OrderBy(n => n));
 
             manager.MergeDocument();
-            Assert.Equal(new[] { "101,102,103", "201" }, manager.DocumentLst.Select(Widths));
+            Assert.Equal(new[] { "101,102,103", "201" }, manager.DocumentLst.Select(AppFolder.PageIds));
             manager.ChangDocNo(2);
             manager.MergeDocument();
             Assert.Equal(2, manager.TotalDocCount);

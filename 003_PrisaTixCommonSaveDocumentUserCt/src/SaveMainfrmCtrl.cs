@@ -17,7 +17,6 @@ using System.Diagnostics;
 using PrisaTix.CommonSaveDocumentUserCtrlLib.Functions;
 using PrisaTix.XmlDocTypeExternal;
 using PrisaTix.SystemAdminUserCtrl;
-using PrisaTix.SystemAdminAutoZoonUserCtrl;
 
 
 namespace PrisaTix.CommonSaveDocumentUserCtrlLib
@@ -1095,6 +1094,7 @@ namespace PrisaTix.CommonSaveDocumentUserCtrlLib
             this.auditDocBtn.TabIndex = 0;
             this.auditDocBtn.Text = "审核";
             this.auditDocBtn.UseVisualStyleBackColor = true;
+            this.auditDocBtn.Click += new System.EventHandler(this.auditDocBtn_Click);
             // 
             // emailTag
             // 

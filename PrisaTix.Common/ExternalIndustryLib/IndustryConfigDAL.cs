@@ -63,7 +63,7 @@ namespace PrisaTix.ExternalIndustryLib
             foreach (string line in File.ReadAllLines(iniPath, Encoding.UTF8))
             {
                 int pos = line.IndexOf('=');
-                if (pos > 0)
+                if (pos > 0 && !values.ContainsKey(line.Substring(0, pos).Trim()))
                 {
                     values[line.Substring(0, pos).Trim()] = line.Substring(pos + 1).Trim();
                 }
