@@ -33,8 +33,7 @@ namespace Tests
 
             Item(menu, "normalScanMenuItem").PerformClick();
 
-            IndustryConfigDAL config = new IndustryConfigDAL();
-            config.ReadConfig();
+            IndustryConfigDAL config = AppFolder.Stored();
             Assert.True(config.NormalScan);
             Assert.Equal(MenuOPTypeEnum.普通扫描模式, Assert.Single(raised));
             Assert.True(((ToolStripMenuItem)Item(menu, "normalScanMenuItem")).Checked);

@@ -81,14 +81,26 @@ namespace Tests
             typeof(Control).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { new MouseEventArgs(button, 1, x, y, 0) });
         }
 
-        /// <summary>The server stand-in on a free port of this machine, with the account admin/secret.</summary>
-        public static HttpListener Server(string folder, out int port)
+        /// <summary>
+        /// The server stand-in on a free port of this machine, with the account admin/secret,
+        /// storing uploads in folder; the app's login and upload URLs point at it.
+        /// </summary>
+        public static HttpListener Server(string app, string folder)
         {
             TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
-            port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
+            Configure(app, "LoginURL=http://127.0.0.1:" + port + "/login", "UploadURL=http://127.0.0.1:" + port + "/upload");
             return ServerStub.Program.Start(port, folder, "admin", "secret");
+        }
+
+        /// <summary>The configuration as stored now.</summary>
+        public static IndustryConfigDAL Stored()
+        {
+            IndustryConfigDAL config = new IndustryConfigDAL();
+            config.ReadConfig();
+            return config;
         }
 
         /// <summary>Acts on each form of type T once it shows, so that no modal dialog stays open.</summary>

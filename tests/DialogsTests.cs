@@ -32,13 +32,6 @@ namespace Tests
             ((Button)form.Controls.Find(button, true).Single()).PerformClick();
         }
 
-        private static IndustryConfigDAL Stored()
-        {
-            IndustryConfigDAL config = new IndustryConfigDAL();
-            config.ReadConfig();
-            return config;
-        }
-
         [Fact]
         public void ProgressWindowShowsItsRangeAndValue()
         {
@@ -64,7 +57,7 @@ namespace Tests
             Press(form, "OK");
 
             Assert.Equal(DialogResult.Yes, form.DialogResult);
-            Assert.Equal("English", Stored().Language);
+            Assert.Equal("English", AppFolder.Stored().Language);
             Assert.Equal("File", UIReadIO.ReadValue("CORE_000101"));
         }
 
@@ -75,25 +68,23 @@ namespace Tests
             ((CheckBox)split.Controls.Find("NeedBarcodeSplit", true)[0]).Checked = true;
             ((NumericUpDown)split.Controls.Find("SplitPage", true)[0]).Value = 3;
             Press(split, "Cancel");
-            Assert.False(Stored().NeedBarcodeSplit);
+            Assert.False(AppFolder.Stored().NeedBarcodeSplit);
             Press(split, "OK");
-            Assert.True(Stored().NeedBarcodeSplit);
-            Assert.Equal(3, Stored().SplitPage);
+            Assert.True(AppFolder.Stored().NeedBarcodeSplit);
+            Assert.Equal(3, AppFolder.Stored().SplitPage);
 
             AdvanceScanSettingFrm mode = Shown(new AdvanceScanSettingFrm());
             Assert.False(((CheckBox)mode.Controls.Find("NormalScan", true)[0]).Checked);
             ((CheckBox)mode.Controls.Find("NormalScan", true)[0]).Checked = true;
             ((CheckBox)mode.Controls.Find("AppendScan", true)[0]).Checked = true;
             Press(mode, "OK");
-            Assert.True(Stored().NormalScan && Stored().AppendScan);
+            Assert.True(AppFolder.Stored().NormalScan && AppFolder.Stored().AppendScan);
         }
 
         [Fact]
         public void AGoodLoginOpensTheAdminWindowAndAWrongOneDoesNot()
         {
-            int port;
-            HttpListener server = AppFolder.Server(app, out port);
-            AppFolder.Configure(app, "LoginURL=http://127.0.0.1:" + port + "/login");
+            HttpListener server = AppFolder.Server(app, app);
             List<Mainfrm> opened = new List<Mainfrm>();
             using (AppFolder.WhenShown<Mainfrm>(mainfrm => { opened.Add(mainfrm); mainfrm.Close(); }))
             {

@@ -127,9 +127,7 @@ namespace Tests
         public void UploadSendsTheAuditedDocumentsAndDropsThem()
         {
             string received = Path.Combine(Path.GetDirectoryName(app), "Received");
-            int port;
-            HttpListener server = AppFolder.Server(received, out port);
-            AppFolder.Configure(app, "UploadURL=http://127.0.0.1:" + port + "/upload");
+            HttpListener server = AppFolder.Server(app, received);
             try
             {
                 DocumentManager manager = Manager(2, 1, 1);

@@ -39,8 +39,7 @@ namespace Tests
             Assert.Equal(Path.Combine(root, "FNPOCR"), Reg("OCREngineDir"));
             Assert.Equal("PrisaTix.FNPScan.OCREngine.FNPOCR", Reg("OCREngineAddon"));
             Assert.Equal("", Reg("DefaultOCRLanguage"));
-            IndustryConfigDAL config = new IndustryConfigDAL();
-            config.ReadConfig();
+            IndustryConfigDAL config = AppFolder.Stored();
             Assert.Equal(Path.Combine(root, "ScanPath"), config.ScanPath);
             Assert.Equal(Path.Combine(root, "Output"), config.SavePath);
             Assert.Equal(Path.Combine(root, "Output"), config.CurrentSavePath);

@@ -91,20 +91,13 @@ namespace Tests
             typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(screen, new object[] { new KeyEventArgs(key) });
         }
 
-        private static IndustryConfigDAL Stored()
-        {
-            IndustryConfigDAL config = new IndustryConfigDAL();
-            config.ReadConfig();
-            return config;
-        }
-
         [Fact]
         public void InitShowsTheFirstDocumentWithThePanelsTheConfigurationAllows()
         {
             Open(2, 1);
             Assert.False(Part<SplitContainer>("splitContainer").Panel1Collapsed);
             Assert.Equal(new[] { "localSaveTag", "uploadServerTag" }, Part<TabControl>("fnpSaveTag").TabPages.Cast<TabPage>().Select(tab => tab.Name));
-            Assert.Equal(Stored().CurrentSavePath, Part<TextBox>("pathTxt").Text);
+            Assert.Equal(AppFolder.Stored().CurrentSavePath, Part<TextBox>("pathTxt").Text);
             Assert.Equal(1, Viewer.PageNo);
             Assert.Equal(2, AppFolder.Field<ListView>(Part<CommonDocListCtrl>("docListCtrl"), "list").Items.Count);
 
@@ -119,7 +112,7 @@ namespace Tests
             AppFolder.Configure(app, "ApplicationType=FRONTSCAN", "NeedBarcodeSplit=1", "AppendScan=0", "CurrentDocTypeGuid=x");
             Open(1);
             Assert.True(Part<SplitContainer>("splitContainer").Panel1Collapsed);
-            IndustryConfigDAL stored = Stored();
+            IndustryConfigDAL stored = AppFolder.Stored();
             Assert.False(stored.NeedBarcodeSplit);
             Assert.True(stored.AppendScan);
             Assert.Equal("", stored.CurrentDocTypeGuid);
@@ -208,7 +201,7 @@ namespace Tests
             ClickPage();
             Assert.Equal(2, manager.CurrentDocument.PageCount);
 
-            Directory.CreateDirectory(Path.Combine(Stored().ScanPath, "doc9"));
+            Directory.CreateDirectory(Path.Combine(AppFolder.Stored().ScanPath, "doc9"));
             Key(Keys.F5);
             Assert.Equal(2, manager.TotalDocCount);
         }
@@ -319,16 +312,14 @@ namespace Tests
             Assert.Equal(new[] { "doc1" }, Directory.GetDirectories(typed).Select(Path.GetFileName));
             Toolbar(MenuOPTypeEnum.eMenuOPSaveBatch);
             Assert.True(File.Exists(Path.Combine(typed, "doc2", "doc2.txt")));
-            Assert.Equal(typed, Stored().CurrentSavePath);
+            Assert.Equal(typed, AppFolder.Stored().CurrentSavePath);
         }
 
         [Fact]
         public void UploadShowsProgressAndClosesTheScreenWhenNothingIsLeft()
         {
             string received = Path.Combine(Path.GetDirectoryName(app), "Received");
-            int port;
-            HttpListener server = AppFolder.Server(received, out port);
-            AppFolder.Configure(app, "UploadURL=http://127.0.0.1:" + port + "/upload");
+            HttpListener server = AppFolder.Server(app, received);
             Open(1, 1, 1);
             int closed = 0;
             screen.CloseSaveUI += () => closed++;
@@ -368,8 +359,8 @@ namespace Tests
                 manager.IndustryConfigDAL.LoginByURL = true;
                 Toolbar(MenuOPTypeEnum.eMenuOPSystemSetting);
             }
-            Assert.True(Stored().NeedPageSplit);
-            Assert.True(Stored().NormalScan);
+            Assert.True(AppFolder.Stored().NeedPageSplit);
+            Assert.True(AppFolder.Stored().NormalScan);
             Assert.Equal("Zone OCR", AppFolder.Field<FlowLayoutPanel>(Part<IndexShowUserCtrl>("indexShow"), "buttonPanel").Controls[0].Text);
             Assert.Equal(new[] { "AboutFrm", "Mainfrm", "SystemLoginFrm" }, opened);
         }
