@@ -86,9 +86,13 @@ namespace Tests
             AppFolder.Mouse(Viewer, "OnMouseUp", MouseButtons.Left, Viewer.ClientSize.Width / 2, Viewer.ClientSize.Height / 2);
         }
 
+        /// <summary>A key pressed while the document list has the focus: the message loop hands it to the focused control first.</summary>
         private void Key(Keys key)
         {
-            typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(screen, new object[] { new KeyEventArgs(key) });
+            ListView list = AppFolder.Field<ListView>(Part<CommonDocListCtrl>("docListCtrl"), "list");
+            Assert.True(list.Focus());
+            Message message = Message.Create(list.Handle, 0x0100, (IntPtr)key, IntPtr.Zero);
+            list.PreProcessMessage(ref message);
         }
 
         [Fact]

@@ -204,6 +204,16 @@ namespace PrisaTix.CommonSaveDocumentUserCtrlLib
         {
         }
 
+        // Keys pressed while a child has the focus reach the hot keys too, as a window's key preview would.
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            if (!Focused)
+            {
+                Mainfrm_KeyDown(this, new KeyEventArgs(keyData));
+            }
+            return base.ProcessCmdKey(ref msg, keyData);
+        }
+
         // 增加热键快捷键
         private void Mainfrm_KeyDown(object sender, KeyEventArgs e)
         {
