@@ -86,7 +86,7 @@ namespace PrisaTix.IndexShowCtrl
                 TextBox box = new TextBox { Text = field.FieldValue, Dock = DockStyle.Fill };
                 box.TextChanged += (sender, e) => field.FieldValue = box.Text;
                 box.Enter += (sender, e) => drawFieldName = field.FieldName;
-                fieldPanel.Controls.Add(new Label { Text = field.FieldName, AutoSize = true, Anchor = AnchorStyles.Left });
+                fieldPanel.Controls.Add(new Label { Text = field.FieldName, AutoSize = true, Anchor = AnchorStyles.Left | AnchorStyles.Top, Margin = new Padding(3, 6, 3, 0) });
                 fieldPanel.Controls.Add(box);
                 fieldBoxes[field.FieldName] = box;
             }

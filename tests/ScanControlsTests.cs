@@ -123,6 +123,11 @@ namespace Tests
             index.ShowDocument(manager.CurrentDocument, 1, 1);
             Dictionary<string, TextBox> boxes = AppFolder.Field<Dictionary<string, TextBox>>(index, "fieldBoxes");
             Assert.Equal(new[] { "InvoiceNo", "Customer", "Amount" }, boxes.Keys);
+            TableLayoutPanel fields = AppFolder.Field<TableLayoutPanel>(index, "fieldPanel");
+            foreach (TextBox box in boxes.Values)
+            {
+                Assert.InRange(fields.Controls[fields.Controls.IndexOf(box) - 1].Top - box.Top, 0, box.Height);
+            }
 
             boxes["Amount"].Text = "12.00";
             Assert.Equal("12.00", manager.CurrentDocument.FieldByName("Amount").FieldValue);
