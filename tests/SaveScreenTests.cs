@@ -5,7 +5,6 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Reflection;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using PrisaTix.CommonSaveDocumentUserCtrlLib;
