@@ -1,4 +1,6 @@
+using System;
 using System.Collections;
+using System.Diagnostics;
 using System.Configuration.Install;
 using System.IO;
 using System.Windows.Forms;
@@ -32,8 +34,20 @@ namespace Tests
         {
             string app = AppFolder.Create();
             string root = Path.GetDirectoryName(app);
-
-            InstallerIn(app).Install(new Hashtable());
+            // cacls is a script here that notes the folder each grant names.
+            string bin = Directory.CreateDirectory(Path.Combine(root, "bin")).FullName, grants = Path.Combine(root, "grants.log");
+            File.WriteAllText(Path.Combine(bin, "cacls"), "#!/bin/sh\nprintf '%s\\n' \"$1\" >> '" + grants + "'\n");
+            Process.Start("chmod", "+x " + Path.Combine(bin, "cacls")).WaitForExit();
+            string path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
+            try
+            {
+                InstallerIn(app).Install(new Hashtable());
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", path);
+            }
 
             Assert.Equal(app.Replace('/', '\\') + "\\", Reg("ApplicationPath"));
             Assert.Equal(Path.Combine(root, "FNPOCR"), Reg("OCREngineDir"));
@@ -48,6 +62,10 @@ namespace Tests
             {
                 Assert.True(Directory.Exists(folder), folder);
             }
+            // Only the data folders are opened to every user, not the folder that holds the programs.
+            string[] granted = File.ReadAllLines(grants);
+            Assert.DoesNotContain(root, granted);
+            Assert.Contains(config.ScanPath, granted);
         }
 
         [Fact]

@@ -51,10 +51,8 @@ namespace FNPWebScanInstaller
                 targetDir += "\\";
             }
             
-            //向Windows系统中写入可扫描应用程序图像文件的访问权限
             DirectoryInfo _dirAppBase = new DirectoryInfo(targetDir);
             string _strApplicationBaseUrl = _dirAppBase.Parent.FullName;
-            AccessControl.SetFullControl(_strApplicationBaseUrl);
             //安装USB-Key和License Server
             try
             {
@@ -92,7 +90,7 @@ namespace FNPWebScanInstaller
                         if (IntPtr.Size == 4)
                         {
                             //32位
-                            ProcessStartInfo info = new ProcessStartInfo(targetDir + @"Abby\USB Drivers\64\iKeyDrvr64.exe");
+                            ProcessStartInfo info = new ProcessStartInfo(targetDir + @"Abby\USB Drivers\Ikeydrvr.exe");
                             Process pro = new Process();
                             pro.StartInfo = info;
                             pro.Start();
@@ -101,7 +99,7 @@ namespace FNPWebScanInstaller
                         else if (IntPtr.Size == 8)
                         {
                             //64位
-                            ProcessStartInfo info = new ProcessStartInfo(targetDir + @"Abby\USB Drivers\Ikeydrvr.exe");
+                            ProcessStartInfo info = new ProcessStartInfo(targetDir + @"Abby\USB Drivers\64\iKeyDrvr64.exe");
                             Process pro = new Process();
                             pro.StartInfo = info;
                             pro.Start();
@@ -239,6 +237,8 @@ namespace FNPWebScanInstaller
                 MessageBox.Show("10");
             }
             CommonPath.ensurePathExist(strSaveImageResultScanPath);
+            //向Windows系统中写入可扫描应用程序图像文件的访问权限（只给数据文件夹）
+            AccessControl.SetFullControl(strSaveImageResultScanPath);
             _objIndustryConfig.WriteScanPath(strSaveImageResultScanPath);
             //给导出识别结果为文件（TXT或EXCEL文件）的路径 SaveResultPath
             String strSaveResult = Path.Combine(_dirAppBase.Parent.FullName, "Output");
@@ -247,6 +247,7 @@ namespace FNPWebScanInstaller
                 MessageBox.Show("11");
             }
             CommonPath.ensurePathExist(strSaveResult);
+            AccessControl.SetFullControl(strSaveResult);
             _objIndustryConfig.WriteSavePath(strSaveResult);
             _objIndustryConfig.WriteCurrentSavePath(strSaveResult);
             if (this.debug)
@@ -256,6 +257,7 @@ namespace FNPWebScanInstaller
             //给样本数据参考根路径 ImportReferenceRootPath
             String strImportReferenceRootPath = Path.Combine(_dirAppBase.Parent.FullName, "Samples");
             CommonPath.ensurePathExist(strImportReferenceRootPath);
+            AccessControl.SetFullControl(strImportReferenceRootPath);
             _objIndustryConfig.WriteImportPath(strImportReferenceRootPath);
             if (this.debug)
             {
@@ -335,6 +337,7 @@ namespace FNPWebScanInstaller
 
                 if (WaitForExit)
                     p.WaitForExit();
+                p.Close();
             }
             catch(Exception e) {String msg = e.Message;}
         }

@@ -75,8 +75,8 @@ namespace FNPWebScanInstaller
             {
                 p.WaitForExit();
                 exitCode = p.ExitCode;
-                p.Close();
             }
+            p.Close();
             return exitCode;
 
         }
