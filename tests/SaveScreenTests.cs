@@ -303,6 +303,15 @@ namespace Tests
             XmlTypeDocument stored = new XmlTypeDocument();
             stored.LoadFromXml(CommonPath.GetDocumentInfoPath(manager.CurrentDocument.DocLocation));
             Assert.Equal(4, stored.FieldByName("InvoiceNo").FieldSetting.Left);
+
+            // A page that can no longer be read: the user is told, instead of nothing happening.
+            File.Delete(manager.CurrentDocument.Pages[0].ImagePath);
+            int told = 0;
+            using (AppFolder.WhenShown<Form>(form => { if (form.GetType().Name == "MessageBoxForm") { told++; form.Close(); } }))
+            {
+                IndexButton(MenuOPTypeEnum.eMenuOPIndexZoom);
+            }
+            Assert.Equal(1, told);
         }
 
         [Fact]

@@ -465,6 +465,7 @@ namespace PrisaTix.CommonSaveDocumentUserCtrlLib
                             {
                                 messageClose = true;
                             }
+                            batch.Dispose();
                         } while (!messageClose);
                     }
                     break;

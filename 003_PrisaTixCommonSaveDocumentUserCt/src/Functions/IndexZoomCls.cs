@@ -17,9 +17,10 @@ namespace PrisaTix.CommonSaveDocumentUserCtrlLib.Functions
         public static void Process(PrisaTix.XmlDocTypeExternal.XmlTypeDocument documentInfo)
         {
             List<string> pagepath = new List<string>(); 
+            ZoomAreaMCFrm ZoomAreaFrmEx = null;
             try
             {
-                ZoomAreaMCFrm ZoomAreaFrmEx = new ZoomAreaMCFrm();
+                ZoomAreaFrmEx = new ZoomAreaMCFrm();
                 PrisaTix.XmlDocTypeExternal.XmlTypeDocument tempdoc = new PrisaTix.XmlDocTypeExternal.XmlTypeDocument();
                 tempdoc.Clone(documentInfo);
                 for (int i = 0; i < tempdoc.PageCount; i++)
@@ -46,12 +47,19 @@ namespace PrisaTix.CommonSaveDocumentUserCtrlLib.Functions
                     documentInfo.OutPutToXml(CommonPath.GetDocumentInfoPath(documentInfo.DocLocation));
                 }
             }
-            catch
+            catch (System.Exception ex)
             {
+                // The user learns that the zone edit was not kept.
+                MessageBox.Show(ex.Message);
             }
             finally
             {
                 // Runs on success, cancel or failure, so temporary copies never outlive the call.
+                // The editor is released first, so that it no longer holds the copies.
+                if (ZoomAreaFrmEx != null)
+                {
+                    ZoomAreaFrmEx.Dispose();
+                }
                 foreach (var item1 in pagepath)
                 {
                     System.IO.File.Delete(item1);
